@@ -1,0 +1,21 @@
+using System;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+
+namespace AllaDor
+    {
+    public class RouteConfig
+        {
+        public static void RegisterRoutes(RouteCollection routes)
+            {
+            routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
+
+            routes.MapRoute(
+                name: "Default",
+                url: "{controller}/{action}/{id}",
+                defaults: new { controller = "Home", action = "Index", id = UrlParameter.Optional }
+            );
+            }
+        }
+    }

@@ -1,0 +1,10 @@
+namespace ObviLix
+{
+    public enum PrideRoEnum
+    {
+        /// <summary>
+        /// Single member, used to name the data service.
+        /// </summary>
+        Data
+    }
+}
