@@ -43,6 +43,24 @@ namespace HostedConfigurationHelper
         }
 
         /// <summary>
+        /// Stores an add-in session's OAuth sign-in under its session id; the tokens are
+        /// encrypted, and Expire is in local time, as DeleteExpiredAuthInfoBySessionId expects.
+        /// </summary>
+        public static void SetAuthInfo(string sessionId, string database, string alias, string accessToken, string refreshToken)
+        {
+            string section = HostedConfiguratinoSection();
+            HostedConfiguration hc = HostedConfiguratinoFactory();
+
+            JObject jobj = new JObject();
+            jobj["Alias"] = alias;
+            jobj["Database"] = database;
+            jobj["AccessToken"] = Utility.Cipher.Encrypt(accessToken);
+            jobj["RefreshToken"] = Utility.Cipher.Encrypt(refreshToken);
+            jobj["Expire"] = DateTime.Now.AddDays(1);
+            hc.WriteConfigurationValue(section, sessionId, jobj.ToString(Formatting.None));
+        }
+
+        /// <summary>
         /// 根据sessionId清除保存在HostedConfiguration中的信息
         /// 当用户退出登陆活用户无权访问hosted configuration 时，应调用此方法，清除终端保存的登录信息
         /// </summary>

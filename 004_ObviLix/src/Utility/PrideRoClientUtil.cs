@@ -8,7 +8,7 @@ namespace ObviLix.Utility
     /// Static builders for the JSON criteria and scope objects sent to the web data service; every
     /// method returns a new object.
     /// </summary>
-    public class PrideRoClientUtil
+    public static class PrideRoClientUtil
     {
         private static JObject KeyObject()
         {
@@ -96,7 +96,7 @@ namespace ObviLix.Utility
         /// <summary>
         /// All criteria are joined by $AND; an empty list yields {"SearchQuery": {"$AND": []}}.
         /// </summary>
-        public static JObject CriteriaFactory(List<Criteria> criteriaList)
+        public static JObject CriteriaFactory(this List<Criteria> criteriaList)
         {
             JObject queryObj = new JObject();
             JObject conditionObj = new JObject();

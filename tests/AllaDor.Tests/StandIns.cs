@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Specialized;
+using System.Net;
+using System.Web;
+using Newtonsoft.Json.Linq;
+using StandIn;
+
+namespace AllaDor.Tests
+{
+    /// <summary>
+    /// Starts the stand-in CRM servers once, in-process, at the address the App.config names.
+    /// </summary>
+    public static class StandIns
+    {
+        public const string Root = "http://127.0.0.1:5179/";
+        private static readonly Lazy<StandInServer> server = new Lazy<StandInServer>(() =>
+        {
+            StandInServer s = new StandInServer(Root, AppDomain.CurrentDomain.BaseDirectory);
+            s.Start();
+            return s;
+        });
+
+        /// <summary>
+        /// Marks the test domain as a hosted web app rooted at the output folder before System.Web
+        /// is used: under Mono, System.Web then reads all settings from the Web.config there (a
+        /// copy of the App.config), and starts the stand-in servers. Every test class calls it first.
+        /// </summary>
+        public static void Start()
+        {
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            AppDomain.CurrentDomain.SetData(".:!MonoAspNetHostedApp!:.", "yes");
+            server.Value.GetHashCode();
+        }
+
+        /// <summary>
+        /// Runs the OAuth 2 authorization-code flow against the stand-in and returns its token reply.
+        /// </summary>
+        public static JObject SignIn()
+        {
+            Start();
+            string redirect = "http://127.0.0.1/back";
+            HttpWebRequest authorize = (HttpWebRequest)WebRequest.Create(Root + "OAuth2/excelquote/Authorize?client_id=alladorclient&response_type=code&redirect_uri=" + HttpUtility.UrlEncode(redirect));
+            authorize.AllowAutoRedirect = false;
+            string location;
+            using (var response = authorize.GetResponse())
+            {
+                location = response.Headers["Location"];
+            }
+            using (WebClient client = new WebClient())
+            {
+                var form = new NameValueCollection
+                {
+                    { "grant_type", "authorization_code" }, { "client_id", "alladorclient" }, { "client_secret", "alladorsecret" },
+                    { "redirect_uri", redirect }, { "code", HttpUtility.ParseQueryString(new Uri(location).Query)["code"] }
+                };
+                return JObject.Parse(System.Text.Encoding.UTF8.GetString(client.UploadValues(Root + "OAuth2/excelquote/Token", form)));
+            }
+        }
+    }
+}
