@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Specialized;
+using System.IO;
 using System.Net;
 using System.Web;
+using System.Web.SessionState;
 using Newtonsoft.Json.Linq;
 using StandIn;
 
@@ -31,6 +33,19 @@ namespace AllaDor.Tests
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             AppDomain.CurrentDomain.SetData(".:!MonoAspNetHostedApp!:.", "yes");
             server.Value.GetHashCode();
+        }
+
+        /// <summary>
+        /// Sets HttpContext.Current to a request of the given address, with a session, as the host
+        /// gives the controllers.
+        /// </summary>
+        public static HttpContext Request(string url = "http://127.0.0.1:8080/rest/test", string query = "")
+        {
+            HttpContext context = new HttpContext(new HttpRequest("", url, query), new HttpResponse(new StringWriter()));
+            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("test-session",
+                new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            HttpContext.Current = context;
+            return context;
         }
 
         /// <summary>

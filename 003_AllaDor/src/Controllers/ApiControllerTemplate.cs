@@ -55,7 +55,7 @@ namespace AllaDor.Controllers
             }
             catch (Exception)
             {
-                ValrariaClient valrariaWebAPI = ValrariaClient.CreateValrariaClient(alias);
+                MaximizerClient valrariaWebAPI = MaximizerClient.CreateMaximizerClient(alias);
                 string endpoint;
                 valrariaWebAPI.GetCustomParameters(out endpoint);
                 token = valrariaWebAPI.OAuthRefresh(accessToken, refreshToken);
@@ -170,8 +170,8 @@ namespace AllaDor.Controllers
 
         private string RequestData(string refresh_token)
         {
-            string clientId = ConfigurationManager.AppSettings["valrariaClientID"];
-            string clientSecret = ConfigurationManager.AppSettings["valrariaClientSecret"];
+            string clientId = ConfigurationManager.AppSettings["maximizerClientID"];
+            string clientSecret = ConfigurationManager.AppSettings["maximizerClientSecret"];
             string grant_type = "refresh_token";
             return string.Format(@"client_id={0}&client_secret={1}&grant_type={2}&refresh_token={3}", clientId, clientSecret, grant_type, refresh_token);
         }

@@ -19,7 +19,7 @@ namespace AllaDor.Controllers
             {
                 WebClient client = new WebClient();
 
-                string download = client.DownloadString("http://download.example/ExcelQuote/Template/MaxExcelQuoteFieldBinding.json");
+                string download = client.DownloadString(System.Configuration.ConfigurationManager.AppSettings["TemplateDownloadURL"] + "MaxExcelQuoteFieldBinding.json");
 
                 retVal["JSON"] = JObject.Parse(download);
             }

@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ObviLix;
 using Utility;
-using ObviLix.Web;
 
 namespace AllaDor.Controllers
 {

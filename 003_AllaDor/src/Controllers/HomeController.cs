@@ -1,7 +1,7 @@
 using DotNetOpenAuth.OAuth2;
-using AllaDor.App_Start;
+using HostedConfigurationHelper;
 using ObviLix;
-using ObviLix.Boundary;
+using static ObviLix.Boundary;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Configuration;
@@ -69,7 +69,7 @@ namespace AllaDor.Controllers
             #region if server does has session
             else
             {
-                JObject session = null;
+                JObject session = HCHelper.GetAuthInfo(sessionId);
 
                 try
                 {

@@ -7,6 +7,7 @@ using Newtonsoft.Json.Linq;
 using ObviLix;
 using Utility;
 using System.Net.Http.Headers;
+using HostedConfigurationHelper;
 
 namespace AllaDor.Controllers
 {
@@ -19,7 +20,7 @@ namespace AllaDor.Controllers
 
             try
             {
-                Dictionary<string, string> systemConfigurations = null;
+                Dictionary<string, string> systemConfigurations = HCHelper.HostedConfiguratinoFactory().ReadConfigurationSection(HCHelper.HostedConfiguratinoSection());
                 JArray systemConfigList = new JArray();
 
                 //parse setting json => JArray
@@ -49,7 +50,7 @@ namespace AllaDor.Controllers
 
             try
             {
-                Dictionary<string, string> systemConfigs = null;
+                Dictionary<string, string> systemConfigs = HCHelper.HostedConfiguratinoFactory().ReadConfigurationSection(HCHelper.HostedConfiguratinoSection());
                 JObject systemConfigObj;
                 DateTime expire;
 
@@ -61,6 +62,7 @@ namespace AllaDor.Controllers
 
                     if (DateTime.Now > expire)
                     {
+                        HCHelper.DeleteAuthInfoBySessionId(key);
                     }
                 }
 

@@ -1,4 +1,4 @@
-using AllaDor.App_Code;
+using HostedConfigurationHelper;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Web.Http;
@@ -16,7 +16,7 @@ namespace AllaDor.Controllers
             var jo = new JObject();
             try
             {
-                XmlHelper.DeleteAuthInfo(sessionId);
+                HCHelper.DeleteAuthInfoBySessionId(sessionId);
                 jo["Code"] = 0;
             }
             catch(Exception ex)

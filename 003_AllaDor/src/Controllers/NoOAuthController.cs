@@ -72,7 +72,7 @@ namespace AllaDor.Controllers
 
             try
             {
-                JObject authInfo = null;
+                JObject authInfo = HostedConfigurationHelper.HCHelper.GetAuthInfo(sessionId);
 
                 string database = string.Format("{0}", authInfo["Alias"]);
                 string accessToken = string.Format("{0}", authInfo["AccessToken"]);

@@ -5,11 +5,10 @@ using System.Web.Mvc;
 using DotNetOpenAuth.OAuth2;
 using OAuthHelper;
 using Utility;
-using ObviLix.Interface;
 using System.Configuration;
 using ObviLix;
 using Newtonsoft.Json.Linq;
-using ObviLix.Web;
+using HostedConfigurationHelper;
 
 namespace AllaDor.Controllers
 {
@@ -66,7 +65,7 @@ namespace AllaDor.Controllers
                     SetSession("Alias", alias);
                 }
 
-                OAuthHelper.ValrariaClient client = OAuthHelper.ValrariaClient.CreateValrariaClient(alias);
+                OAuthHelper.MaximizerClient client = OAuthHelper.MaximizerClient.CreateMaximizerClient(alias);
 
                 //customParameter
                 string customParameter;
@@ -99,7 +98,7 @@ namespace AllaDor.Controllers
                         string database = string.Format("{0}", session["Database"]);
                         alias = string.Format("{0}", session["DisplayValue"]);
                         //update the alias / database with the code acquired from the user authentication..
-                        XmlHelper.SetAuthInfo(sessionID, database, alias, accessToken, refreshToken);
+                        HCHelper.SetAuthInfo(sessionID, database, alias, accessToken, refreshToken);
                     }
                     catch (Exception e)
                     {
@@ -115,7 +114,7 @@ namespace AllaDor.Controllers
             return View();
         }   //AuthorizeRedirect()
 
-        private string AuthorizeAfter(IAuthorizationState authorization, OAuthHelper.ValrariaClient valrariaClient)
+        private string AuthorizeAfter(IAuthorizationState authorization, OAuthHelper.MaximizerClient valrariaClient)
         {
             string msg = null;
             try

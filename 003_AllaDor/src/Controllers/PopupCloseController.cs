@@ -2,6 +2,7 @@ using System;
 using System.Web.Http;
 using Newtonsoft.Json.Linq;
 using Utility;
+using HostedConfigurationHelper;
 
 namespace AllaDor.Controllers
 {
@@ -16,7 +17,7 @@ namespace AllaDor.Controllers
             {
                 string sessionId = string.Format("{0}", value["sessionId"]);
 
-                JObject authInfo = XmlHelper.GetAuthInfo(sessionId);
+                JObject authInfo = HCHelper.GetAuthInfo(sessionId);
                 if (authInfo == null)
                 {
                     return result;
@@ -53,7 +54,7 @@ namespace AllaDor.Controllers
                 string sessionId = string.Format("{0}", value["sessionId"]);
                 string alias = string.Format("{0}", value["alias"]);
 
-                XmlHelper.DeleteAuthInfo(sessionId, alias);
+                HCHelper.DeleteAuthInfoBySessionId(sessionId);
                 result["Code"] = 0;
             }
             catch (Exception ex)

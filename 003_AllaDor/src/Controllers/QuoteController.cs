@@ -1,11 +1,8 @@
 using AllaDor.Models;
-using AllaDor.Util;
 using ObviLix;
 using ObviLix.CustomChild;
-using ObviLix.GridField;
 using ObviLix.Json;
 using ObviLix.Utility;
-using ObviLix.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

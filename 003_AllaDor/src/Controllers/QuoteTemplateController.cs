@@ -64,7 +64,7 @@ namespace AllaDor.Controllers
                 {
                     AllaDorDataClient client = new AllaDorDataClient(endpoint);
                     client.Authenticate(token);
-                    string database = string.Format("{0}", client.GetSessionInfo(token)["AddressBook"]["Database"]);
+                    string database = string.Format("{0}", client.GetSessionInfo(token)["Data"]["AddressBook"]["Database"]);
 
                     return StreamTemplateResult(endpoint, token, client, database, opportunityKey, quoteKey, quoteNumber, revisionNumber, fileExtension);
                 }
@@ -302,7 +302,7 @@ namespace AllaDor.Controllers
                 }
                 else
                 {
-                    var quoteTemplateUri = new Uri("http://download.example/ExcelQuote/Template/CRMLive_ExcelQuote_Template.xlsx");
+                    var quoteTemplateUri = new Uri(System.Configuration.ConfigurationManager.AppSettings["TemplateDownloadURL"] + "CRMLive_ExcelQuote_Template.xlsx");
 
                     WebClient templateWebClient = new WebClient();
                     byte[] templateBytes = templateWebClient.DownloadData(quoteTemplateUri);

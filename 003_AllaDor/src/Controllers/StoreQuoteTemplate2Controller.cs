@@ -1,4 +1,4 @@
-using AllaDor.Utility;
+using AllaDor.Models;
 using System.Net.Http;
 using System.Web.Http;
 using Newtonsoft.Json;

@@ -1,4 +1,5 @@
-using AllaDor.Utility;
+using AllaDor.Models;
+using Utility;
 using System;
 using System.Linq;
 using System.Net.Http;

@@ -1,4 +1,3 @@
-using AllaDor.Utility;
 using System;
 using System.Linq;
 using System.Net.Http;
