@@ -7,6 +7,9 @@ using System.Web.SessionState;
 using Newtonsoft.Json.Linq;
 using StandIn;
 
+// The tests share the stand-ins' store and the app's settings, so they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AllaDor.Tests
 {
     /// <summary>
