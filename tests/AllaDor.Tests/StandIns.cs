@@ -38,15 +38,21 @@ namespace AllaDor.Tests
             server.Value.GetHashCode();
         }
 
+        private static HttpSessionStateContainer session;
+
         /// <summary>
-        /// Sets HttpContext.Current to a request of the given address, with a session, as the host
-        /// gives the controllers.
+        /// Sets HttpContext.Current to a request of the given address, as the host gives the
+        /// controllers: with a new session, or with the last one to go on with it.
         /// </summary>
-        public static HttpContext Request(string url = "http://127.0.0.1:8080/rest/test", string query = "")
+        public static HttpContext Request(string url = "http://127.0.0.1:8080/rest/test", string query = "", bool keepSession = false)
         {
             HttpContext context = new HttpContext(new HttpRequest("", url, query), new HttpResponse(new StringWriter()));
-            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("test-session",
-                new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            if (!keepSession)
+            {
+                session = new HttpSessionStateContainer("test-session", new SessionStateItemCollection(),
+                    new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false);
+            }
+            SessionStateUtility.AddHttpSessionStateToContext(context, session);
             HttpContext.Current = context;
             return context;
         }

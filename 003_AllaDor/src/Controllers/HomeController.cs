@@ -69,10 +69,11 @@ namespace AllaDor.Controllers
             #region if server does has session
             else
             {
-                JObject session = HCHelper.GetAuthInfo(sessionId);
+                JObject session = null;
 
                 try
                 {
+                    session = HCHelper.GetAuthInfo(sessionId);
                     alias = string.Format("{0}", session["Alias"]);
                     accessToken = string.Format("{0}", session["AccessToken"]);
                     refreshToken = string.Format("{0}", session["RefreshToken"]);
