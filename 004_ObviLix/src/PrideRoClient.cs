@@ -78,8 +78,7 @@ namespace ObviLix
         /// </summary>
         public JObject CRUD(JObject request, string entity, string operation, JObject globalization = null)
         {
-            JObject body = (JObject)request.DeepClone();
-            body["Token"] = token;
+            JObject body = WithToken(request);
             if (globalization != null)
             {
                 body["Globalization"] = globalization;

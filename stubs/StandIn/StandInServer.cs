@@ -79,6 +79,7 @@ namespace StandIn
             string[] segments = request.Url.AbsolutePath.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             string first = segments.Length > 0 ? segments[0].ToLowerInvariant() : "";
             string last = segments.Length > 0 ? segments[segments.Length - 1] : "";
+            string download = Path.Combine(dataFolder, "download", Path.GetFileName(last));
             try
             {
                 string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
@@ -106,9 +107,9 @@ namespace StandIn
                     byte[] content = webData.Download(request.QueryString["token"], request.QueryString["DocKey"]);
                     Reply(context, content == null ? 404 : 200, "application/octet-stream", content ?? new byte[0]);
                 }
-                else if (first == "excelquote" && File.Exists(Path.Combine(dataFolder, "download", Path.GetFileName(last))))
+                else if (first == "excelquote" && File.Exists(download))
                 {
-                    Reply(context, 200, "application/octet-stream", File.ReadAllBytes(Path.Combine(dataFolder, "download", Path.GetFileName(last))));
+                    Reply(context, 200, "application/octet-stream", File.ReadAllBytes(download));
                 }
                 else
                 {
