@@ -38,8 +38,11 @@ namespace AllaDor
         /// </summary>
         public Custom GetQuoteTemplate(string applicationId)
         {
-            return ApplicationCustomRead(applicationId, "QuoteTemplate").FirstOrDefault()
-                ?? CustomCreate(applicationId, "QuoteTemplate", "Quote template", "", "", "", "")["Data"].ToObject<Custom>();
+            if (ApplicationCustomRead(applicationId, "QuoteTemplate").Length == 0)
+            {
+                CustomCreate(applicationId, "QuoteTemplate", "Quote template", "", "", "", "");
+            }
+            return ApplicationCustomRead(applicationId, "QuoteTemplate").First();
         }
     }
 }

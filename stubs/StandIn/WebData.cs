@@ -1,7 +1,8 @@
 // Stand-in for the CRM's Web Data service: the operations ObviLix.PrideRoClient sends, on an
-// in-memory store per address book (database). Create assigns a key and stores, Read evaluates
-// the criteria and returns the fields the scope asks for, Update changes the given fields, Delete
-// removes. Replies are {"Code": 0, "<Entity>": {"Data": ...}}, or a non-zero Code with a Msg.
+// in-memory store per address book (database). Create assigns a key, stores and answers with the
+// key as text, Read evaluates the criteria and returns the fields the scope asks for, Update
+// changes the given fields, Delete removes. Replies are {"Code": 0, "<Entity>": {"Data": ...}},
+// or a non-zero Code with a Msg.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -157,7 +158,8 @@ namespace StandIn
                     int id = book.NextId++;
                     created["Key"] = new JObject { { "ID", id.ToString() }, { "Number", 0 }, { "Value", entity + "-" + id } };
                     records.Add(created);
-                    result = created;
+                    result = Project(created, null);
+                    result["Key"] = KeyText(created["Key"]);
                     break;
                 case "Read":
                     JToken query = content["Criteria"] == null ? null : content["Criteria"]["SearchQuery"];

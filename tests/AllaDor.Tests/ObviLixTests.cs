@@ -46,7 +46,7 @@ namespace AllaDor.Tests
             PrideRoClient client = SignedIn();
             string applicationId = Guid.NewGuid().ToString("N").Substring(0, 6);
             client.CustomCreate(applicationId, "First", "Kind", "1", "", "", "");
-            string key = (string)client.CustomCreate(applicationId, "Second", "Kind", "2", "", "", "")["Data"]["Key"]["Value"];
+            string key = (string)client.CustomCreate(applicationId, "Second", "Kind", "2", "", "", "")["Data"]["Key"];
             client.CustomCreate("other", "Second", "Kind", "3", "", "", "");
 
             var byName = new List<Criteria> { new Criteria("ApplicationId", applicationId), new Criteria("Name", "Second") };
@@ -72,7 +72,7 @@ namespace AllaDor.Tests
             var created = client.CRUD(new JObject { { "CustomChild", new JObject { { "Data", new JObject {
                 { "ApplicationId", "XLQUOT" }, { "Name", name }, { "Text1", "00007" }, { "Number1", 2 }, { "ParentKey", "Opportunity-2001" } } } } } },
                 "CustomChild", "Create");
-            string key = (string)created["Data"]["Key"]["Value"];
+            string key = (string)created["Data"]["Key"];
             client.CRUD(new JObject { { "Document", new JObject { { "Data", new JObject { { "ParentKey", key }, { "Name", "Quote_00007_2" } } } } } }, "Document", "Create");
 
             var child = client.CustomChildRead(new List<Criteria> { new Criteria("Name", name), new Criteria("Number1", 2) }.CriteriaFactory()).Single();
@@ -137,7 +137,7 @@ namespace AllaDor.Tests
         {
             PrideRoClient client = SignedIn();
             string token = client.Authenticate();
-            string key = (string)client.CRUD(JObject.Parse("{'Document':{'Data':{'Name':'Doc'}}}"), "Document", "Create")["Data"]["Key"]["Value"];
+            string key = (string)client.CRUD(JObject.Parse("{'Document':{'Data':{'Name':'Doc'}}}"), "Document", "Create")["Data"]["Key"];
 
             Assert.True(client.UploadFile(token, key, "Doc.xlsx", new MemoryStream(new byte[] { 1, 2, 3 })));
 

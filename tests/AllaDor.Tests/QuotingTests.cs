@@ -217,11 +217,11 @@ namespace AllaDor.Tests
             Assert.Equal("Quote.xlsx", templates.Get(Endpoint, token).Content.Headers.ContentDisposition.FileName);
 
             byte[] workbook = File.ReadAllBytes("download/CRMLive_ExcelQuote_Template.xlsx");
-            var upload = Signed(new UploadFile { FileContent = new byte[0] });
-            Assert.Equal(-1, (int)new StoreQuoteTemplateController().Post(upload)["Code"]);
-            upload.FileContent = workbook;
+            var upload = Signed(new UploadFile { FileContent = workbook });
             Assert.Equal(0, (int)new StoreQuoteTemplateController().Post(upload)["Code"]);
             Assert.Equal(0, (int)new StoreQuoteTemplate2Controller().Post(upload)["Code"]);
+            upload.FileContent = new byte[0];
+            Assert.Equal(-1, (int)new StoreQuoteTemplateController().Post(upload)["Code"]);
             Assert.Equal(HttpStatusCode.OK, templates.Head(Endpoint, token).StatusCode);
 
             IXLWorksheet forOpportunity = Config(templates.Get(Endpoint, token, OpportunityKey));

@@ -84,7 +84,7 @@ namespace AllaDor.Tests
             JObject read = new LoginFlagController().Get(StandIns.Root + "WebData/Data.svc", accessToken);
 
             Assert.Equal(0, (int)created["Code"]);
-            Assert.Contains(read["Data"], flag => (string)flag["Key"]["Value"] == (string)created["Data"]["Data"]["Key"]["Value"]);
+            Assert.Contains(read["Data"], flag => (string)flag["Key"]["Value"] == (string)created["Data"]["Data"]["Key"]);
         }
 
         [Fact]
