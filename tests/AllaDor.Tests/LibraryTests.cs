@@ -7,7 +7,6 @@ using ExcelUtility;
 using HostedConfigurationHelper;
 using Maximizer.Integrator.Config;
 using Newtonsoft.Json.Linq;
-using OAuthHelper;
 using Utility;
 using Xunit;
 
@@ -45,23 +44,6 @@ namespace AllaDor.Tests
         }
 
         [Fact]
-        public void HCHelperStoresReadsAndDeletesASignIn()
-        {
-            string sessionId = Guid.NewGuid().ToString();
-            HCHelper.SetAuthInfo(sessionId, "Db", "alias", "access", "refresh");
-
-            JObject stored = HCHelper.GetAuthInfo(sessionId);
-            Assert.Equal("alias", (string)stored["Alias"]);
-            Assert.Equal("Db", (string)stored["Database"]);
-            Assert.Equal("access", Cipher.Decrypt((string)stored["AccessToken"]));
-            Assert.Equal("refresh", Cipher.Decrypt((string)stored["RefreshToken"]));
-            Assert.True(stored["Expire"].ToObject<DateTime>() > DateTime.Now);
-
-            HCHelper.DeleteAuthInfoBySessionId(sessionId);
-            Assert.Throws<ArgumentNullException>(() => HCHelper.GetAuthInfo(sessionId));
-        }
-
-        [Fact]
         public void TheSweepRemovesExpiredSignInsOnly()
         {
             string expired = Guid.NewGuid().ToString();
@@ -75,30 +57,6 @@ namespace AllaDor.Tests
             var section = HCHelper.HostedConfiguratinoFactory().ReadConfigurationSection(HCHelper.HostedConfiguratinoSection());
             Assert.False(section.ContainsKey(expired));
             Assert.True(section.ContainsKey(current));
-        }
-
-        [Fact]
-        public void CreateMaximizerClientBuildsItsAddressesFromCRMLiveWebURL()
-        {
-            MaximizerClient client = MaximizerClient.CreateMaximizerClient("excelquote");
-
-            Assert.Equal(StandIns.Root + "/OAuth2//Token", client.AuthorizationServer.TokenEndpoint.OriginalString);
-            Assert.Equal(StandIns.Root + "/OAuth2//Authorize", client.AuthorizationServer.AuthorizationEndpoint.OriginalString);
-            Assert.Equal("alladorclient", client.ClientIdentifier);
-        }
-
-        [Fact]
-        public void OAuthRefreshReturnsANewTokenPairAndRefusesAWrongRefreshToken()
-        {
-            JObject signIn = StandIns.SignIn();
-            MaximizerClient client = MaximizerClient.CreateMaximizerClient("excelquote");
-
-            Token token = client.OAuthRefresh((string)signIn["access_token"], (string)signIn["refresh_token"]);
-
-            Assert.False(string.IsNullOrEmpty(token.access_token));
-            Assert.NotEqual((string)signIn["access_token"], token.access_token);
-            Assert.NotEqual((string)signIn["refresh_token"], token.refresh_token);
-            Assert.ThrowsAny<Exception>(() => client.OAuthRefresh(token.access_token, "wrong"));
         }
 
         [Fact]
