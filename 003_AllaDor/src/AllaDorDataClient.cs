@@ -38,11 +38,13 @@ namespace AllaDor
         /// </summary>
         public Custom GetQuoteTemplate(string applicationId)
         {
-            if (ApplicationCustomRead(applicationId, "QuoteTemplate").Length == 0)
+            Custom template = ApplicationCustomRead(applicationId, "QuoteTemplate").FirstOrDefault();
+            if (template == null)
             {
                 CustomCreate(applicationId, "QuoteTemplate", "Quote template", "", "", "", "");
+                template = ApplicationCustomRead(applicationId, "QuoteTemplate").First();
             }
-            return ApplicationCustomRead(applicationId, "QuoteTemplate").First();
+            return template;
         }
     }
 }

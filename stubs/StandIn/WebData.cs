@@ -158,7 +158,7 @@ namespace StandIn
                     int id = book.NextId++;
                     created["Key"] = new JObject { { "ID", id.ToString() }, { "Number", 0 }, { "Value", entity + "-" + id } };
                     records.Add(created);
-                    result = Project(created, null);
+                    result = created.DeepClone();
                     result["Key"] = KeyText(created["Key"]);
                     break;
                 case "Read":
