@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using ObviLix;
@@ -13,8 +15,26 @@ namespace AllaDor
     public class AllaDorDataClient : PrideRoClient
     {
         public AllaDorDataClient(string endpoint)
-            : base(endpoint)
+            : base(KnownEndpoint(endpoint))
         {
+        }
+
+        /// <summary>
+        /// The endpoint when it is on the scheme, host and port of the WebDataURL or CRMLiveWebURL
+        /// setting; throws for any other address, so no call goes to a host the caller chose.
+        /// </summary>
+        public static string KnownEndpoint(string endpoint)
+        {
+            Uri uri;
+            foreach (string known in new[] { ConfigurationManager.AppSettings["WebDataURL"], ConfigurationManager.AppSettings["CRMLiveWebURL"] })
+            {
+                if (!string.IsNullOrEmpty(known) && Uri.TryCreate(endpoint, UriKind.Absolute, out uri)
+                    && Uri.Compare(uri, new Uri(known), UriComponents.SchemeAndServer, UriFormat.Unescaped, StringComparison.OrdinalIgnoreCase) == 0)
+                {
+                    return endpoint;
+                }
+            }
+            throw new ArgumentException("Not a Web Data address of this server: " + endpoint);
         }
 
         private Custom[] ApplicationCustomRead(string applicationId, string name)

@@ -174,6 +174,7 @@ namespace AllaDor.Tests
             Assert.Equal("ExcelAddin_LastQuoteNo", (string)created["Schema"]["Data"]["TAG"]);
             Assert.Equal("Last Quote No.", (string)found["Name"]);
             Assert.Equal("ExcelAddin_LastQuoteNo", (string)controller.POST(Endpoint, token, true)["Schema"]["Data"]["TAG"]);
+            Assert.StartsWith("Not a Web Data address", (string)controller.Get(StandIns.Elsewhere, token, "false")["Error"]);
         }
 
         [Fact]
@@ -230,6 +231,13 @@ namespace AllaDor.Tests
             Assert.Equal(new[] { OpportunityKey, "Quote-1", "", "ExcelQuoteAddinTest2" }, Cells(forRevision));
             IXLWorksheet forNewQuote = Config(templates.Get(Endpoint, token, OpportunityKey, "Quote-2", "00002", "0", null, null, ".xlsx"));
             Assert.Equal("No", forNewQuote.Cell("B4").GetString());
+
+            var client = new AllaDorDataClient(Endpoint);
+            client.Authenticate(token);
+            string documentKey = (string)client.DocumentReadByParentKey(client.GetQuoteTemplate("XLQUOT").Key.Value)[0]["Key"];
+            Config(templates.Get(Endpoint, token, null, null, null, null, documentKey, "Stored", ".xlsx"));
+            var elsewhere = templates.Get(StandIns.Elsewhere, token, null, null, null, null, documentKey, "Stored", ".xlsx");
+            Assert.Contains("Not a Web Data address", elsewhere.Content.ReadAsStringAsync().Result);
         }
 
         private static IXLWorksheet Config(System.Net.Http.HttpResponseMessage response)

@@ -18,6 +18,9 @@ namespace AllaDor.Tests
     public static class StandIns
     {
         public const string Root = "http://127.0.0.1:5179/";
+
+        /// <summary>A Web Data address on a port that no setting names.</summary>
+        public const string Elsewhere = "http://127.0.0.1:1/WebData/Data.svc";
         private static readonly Lazy<StandInServer> server = new Lazy<StandInServer>(() =>
         {
             StandInServer s = new StandInServer(Root, AppDomain.CurrentDomain.BaseDirectory);

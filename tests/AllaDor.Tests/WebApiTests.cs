@@ -37,6 +37,7 @@ namespace AllaDor.Tests
             Assert.Equal(0, (int)refreshed["Code"]);
             string newAccessToken = Cipher.Decrypt((string)refreshed["AccessToken"]);
             Assert.NotEqual(accessToken, newAccessToken);
+            Assert.Equal(StandIns.Root + "WebData/Data.svc", (string)refreshed["Endpoint"]);
             Assert.NotEqual(refreshToken, Cipher.Decrypt((string)refreshed["RefreshToken"]));
             Assert.Equal(newAccessToken, new ObviLix.PrideRoClient(StandIns.Root + "WebData/Data.svc").Authenticate(newAccessToken));
 
@@ -85,6 +86,7 @@ namespace AllaDor.Tests
 
             Assert.Equal(0, (int)created["Code"]);
             Assert.Contains(read["Data"], flag => (string)flag["Key"]["Value"] == (string)created["Data"]["Data"]["Key"]);
+            Assert.StartsWith("Not a Web Data address", (string)new LoginFlagController().Get(StandIns.Elsewhere, accessToken)["Error"]);
         }
 
         [Fact]

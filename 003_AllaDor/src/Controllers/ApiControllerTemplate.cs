@@ -173,7 +173,7 @@ namespace AllaDor.Controllers
             string clientId = ConfigurationManager.AppSettings["maximizerClientID"];
             string clientSecret = ConfigurationManager.AppSettings["maximizerClientSecret"];
             string grant_type = "refresh_token";
-            return string.Format(@"client_id={0}&client_secret={1}&grant_type={2}&refresh_token={3}", clientId, clientSecret, grant_type, refresh_token);
+            return string.Format(@"client_id={0}&client_secret={1}&grant_type={2}&refresh_token={3}", Uri.EscapeDataString(clientId), Uri.EscapeDataString(clientSecret), grant_type, Uri.EscapeDataString(refresh_token));
         }
 
         protected JObject ReadAbEntryFields()
@@ -274,7 +274,7 @@ namespace AllaDor.Controllers
                 JObject lastQuote = CreateUpdateLastQuoteRequestData(key, applicationId, "LastQuote", "Universal unique last quote #", lastQuoteNumber);
                 var tmp = client.CRUD(lastQuote, "Custom", "Update", PrideRoClient.UTCGlobalization());
                 lastQuoteData = tmp["Data"] as JObject;
-                return lastQuote;
+                return lastQuoteData;
             }
             catch (Exception ex)
             {

@@ -44,6 +44,8 @@ namespace AllaDor.Controllers
                     authenticatedToken = client.Authenticate(accessTokenObj.access_token);
                     retVal["AccessToken"] = Utility.Cipher.Encrypt(accessTokenObj.access_token);
                     retVal["RefreshToken"] = Utility.Cipher.Encrypt(accessTokenObj.refresh_token);
+                    retVal["Endpoint"] = webDataUrl;
+                    retVal["authenticatedToken"] = authenticatedToken;
                     HttpContext current = HttpContext.Current;
                     if (current == null)
                     {

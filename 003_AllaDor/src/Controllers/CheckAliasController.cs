@@ -47,7 +47,7 @@ namespace AllaDor.Controllers
             }
             catch (Exception)
             {
-                return false;
+                throw;
             }
             return true;
         }

@@ -17,11 +17,12 @@ namespace AllaDor.Controllers
 
             try
             {
-                WebClient client = new WebClient();
+                using (WebClient client = new WebClient())
+                {
+                    string download = client.DownloadString(System.Configuration.ConfigurationManager.AppSettings["TemplateDownloadURL"] + "MaxExcelQuoteFieldBinding.json");
 
-                string download = client.DownloadString(System.Configuration.ConfigurationManager.AppSettings["TemplateDownloadURL"] + "MaxExcelQuoteFieldBinding.json");
-
-                retVal["JSON"] = JObject.Parse(download);
+                    retVal["JSON"] = JObject.Parse(download);
+                }
             }
             catch (Exception ex)
             {

@@ -120,9 +120,9 @@ namespace AllaDor.Controllers
 
                 retVal = createUDF(client, folderCreated);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                retVal["Error"] = ex.Message;
             }
 
             return retVal;
@@ -236,8 +236,8 @@ namespace AllaDor.Controllers
 
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            { retVal["Error"] = ex.Message; }
 
             return retVal;
         }

@@ -147,7 +147,7 @@ namespace AllaDor.Controllers
                 string endpoint = string.Format("{0}", data["Endpoint"]);
                 string quoteKey = string.Format("{0}", data["QuoteKey"]);
 
-                ObviLix.PrideRoClient client = new PrideRoClient(endpoint);
+                ObviLix.PrideRoClient client = new AllaDorDataClient(endpoint);
                 client.Authenticate(token);
 
                 Quote.DeleteQuote(client, quoteKey);

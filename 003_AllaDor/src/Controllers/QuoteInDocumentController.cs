@@ -24,13 +24,13 @@ namespace AllaDor.Controllers
         {
             JObject result = new JObject();
 
-            PrideRoClient client = new PrideRoClient(endpoint);
-            client.Authenticate(token);
-
             string applicationId = AppSettings.GetApplicationId();
 
             try
             {
+                PrideRoClient client = new AllaDorDataClient(endpoint);
+                client.Authenticate(token);
+
                 List<Criteria> criteria = new List<Criteria>();
 
                 Quote quote = Quote.FromCustomChild(Util.GetQuoteCustomChild(client, applicationId, quoteKey));

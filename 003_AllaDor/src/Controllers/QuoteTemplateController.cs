@@ -137,10 +137,14 @@ namespace AllaDor.Controllers
             {
                 /// Get custom quote template
                 JObject quoteTemplate = GetCustomQuoteTemplate(endpoint, client);
+                if (quoteTemplate == null)
+                {
+                    return BadRequest("Quotation template hasn't been set up yet.");
+                }
 
                 string docKey = string.Format("{0}", quoteTemplate["Key"]);
                 string path = Regex.Replace(endpoint, @"data\.svc", "", RegexOptions.IgnoreCase) +
-                    "download.aspx?DocKey=" + docKey + "&token=" + token;
+                    "download.aspx?DocKey=" + Uri.EscapeDataString(docKey) + "&token=" + Uri.EscapeDataString(token);
 
                 MemoryStream templateMemoryStream = Util.GetMemoryStream(path);
 
@@ -188,8 +192,8 @@ namespace AllaDor.Controllers
             try
             {
                 /// Generate url with document key 
-                path = Regex.Replace(endpoint, @"data\.svc", "", RegexOptions.IgnoreCase) + 
-                    "download.aspx?DocKey=" + documentKey + "&token=" + token;
+                path = Regex.Replace(AllaDorDataClient.KnownEndpoint(endpoint), @"data\.svc", "", RegexOptions.IgnoreCase) + 
+                    "download.aspx?DocKey=" + Uri.EscapeDataString(documentKey) + "&token=" + Uri.EscapeDataString(token);
 
                 MemoryStream templateMemoryStream = Util.GetMemoryStream(path);
 
@@ -228,6 +232,10 @@ namespace AllaDor.Controllers
             {
                 /// Get custom quote template
                 JObject quoteTemplate = GetCustomQuoteTemplate(endpoint, client);
+                if (quoteTemplate == null)
+                {
+                    return BadRequest("Quotation template hasn't been set up yet.");
+                }
 
                 string docKey = string.Format("{0}", quoteTemplate["Key"]);
 
@@ -237,7 +245,7 @@ namespace AllaDor.Controllers
 
                 /// Generate url with document key 
                 string path = Regex.Replace(endpoint, @"data\.svc", "", RegexOptions.IgnoreCase) +
-                    "download.aspx?DocKey=" + docKey + "&token=" + token;
+                    "download.aspx?DocKey=" + Uri.EscapeDataString(docKey) + "&token=" + Uri.EscapeDataString(token);
 
                 MemoryStream templateMemoryStream = Util.GetMemoryStream(path);
 
@@ -296,7 +304,7 @@ namespace AllaDor.Controllers
 
                     /// Generate url with document key 
                     string path = Regex.Replace(endpoint, @"data\.svc", "", RegexOptions.IgnoreCase) +
-                        "download.aspx?DocKey=" + docKey + "&token=" + token;
+                        "download.aspx?DocKey=" + Uri.EscapeDataString(docKey) + "&token=" + Uri.EscapeDataString(token);
 
                     quoteTemplateMemoryStream = Util.GetMemoryStream(path);
                 }
@@ -304,9 +312,11 @@ namespace AllaDor.Controllers
                 {
                     var quoteTemplateUri = new Uri(System.Configuration.ConfigurationManager.AppSettings["TemplateDownloadURL"] + "CRMLive_ExcelQuote_Template.xlsx");
 
-                    WebClient templateWebClient = new WebClient();
-                    byte[] templateBytes = templateWebClient.DownloadData(quoteTemplateUri);
-                    quoteTemplateMemoryStream = new MemoryStream(templateBytes);
+                    using (WebClient templateWebClient = new WebClient())
+                    {
+                        byte[] templateBytes = templateWebClient.DownloadData(quoteTemplateUri);
+                        quoteTemplateMemoryStream = new MemoryStream(templateBytes);
+                    }
                 }
 
                 /// Set memory stream to excel

@@ -100,9 +100,8 @@ namespace AllaDor.Controllers
                     // single entry.
                     var parent = parents.Where(parentEntry => string.Format("{0}",parentEntry.Key.ID) == parentKeyID && string.Format("{0}", parentEntry.Key.Number) == parentKeyNumber).FirstOrDefault();
 
-                    // If no parent matched, parent is null and FromObject throws, failing the
-                    // whole request.
-                    var jParent = JObject.FromObject(parent);
+                    // If no parent matched, Parent is null, as Contact is when there is none.
+                    var jParent = parent == null ? null : JObject.FromObject(parent);
 
                     opportunity.Add("Parent", jParent);
 
@@ -113,7 +112,7 @@ namespace AllaDor.Controllers
 
                         var contact = contacts.Where(contactEntry => string.Format("{0}", contactEntry.Key.ID) == contactKeyID && string.Format("{0}", contactEntry.Key.Number) == contactKeyNumber).FirstOrDefault();
 
-                        var jContact = JObject.FromObject(contact);
+                        var jContact = contact == null ? null : JObject.FromObject(contact);
 
                         opportunity.Add("Contact", jContact);
                     } else
@@ -125,7 +124,7 @@ namespace AllaDor.Controllers
 
                     var statusKey = string.Format("{0}", opportunity["Status"]);
 
-                    var statusText = statusOptions.Where(statusOption => string.Format("{0}", statusOption["Key"]) == statusKey).Select(statusOption => string.Format("{0}", statusOption["Value"])).FirstOrDefault();
+                    var statusText = statusOptions?.Where(statusOption => string.Format("{0}", statusOption["Key"]) == statusKey).Select(statusOption => string.Format("{0}", statusOption["Value"])).FirstOrDefault();
 
                     // The status key is replaced by its text; an unknown key leaves Status null.
                     opportunity["Status"] = statusText;
