@@ -37,7 +37,7 @@ namespace HostedConfigurationHelper
             var auths = hc.ReadConfigurationSection(section);
             // The key must equal sessionId exactly, using a case-sensitive ordinal match.
             string key = auths.Keys.Where(k => k == sessionId).FirstOrDefault();
-            var jobj = JsonConvert.DeserializeObject<JObject>(auths[key]);
+            var jobj = key == null ? null : JsonConvert.DeserializeObject<JObject>(auths[key]);
 
             return jobj;
         }

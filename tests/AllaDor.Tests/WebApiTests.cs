@@ -103,11 +103,11 @@ namespace AllaDor.Tests
             Assert.Equal(refreshToken, Cipher.Decrypt((string)returned["RefreshToken"]));
 
             Assert.Equal(0, (int)new LogoutController().Get(sessionId)["Code"]);
-            Assert.Equal(-1, (int)new PopupCloseController().Post(new JObject { { "sessionId", sessionId } })["Code"]);
+            Assert.Equal(new JObject { { "Code", 0 } }, new PopupCloseController().Post(new JObject { { "sessionId", sessionId } }));
 
             HCHelper.SetAuthInfo(sessionId, "ExcelQuoteAddinTest2", "excelquote", accessToken, refreshToken);
             new PopupCloseController().Delete(new JObject { { "sessionId", sessionId }, { "alias", "excelquote" } });
-            Assert.Equal(-1, (int)new PopupCloseController().Post(new JObject { { "sessionId", sessionId } })["Code"]);
+            Assert.Equal(new JObject { { "Code", 0 } }, new PopupCloseController().Post(new JObject { { "sessionId", sessionId } }));
         }
 
         [Fact]
