@@ -73,7 +73,7 @@ namespace OAuthHelper
         {
             try
             {
-                customer_alias = string.Empty;
+                customer_alias = customer_alias ?? string.Empty;
                 var login_hint = string.IsNullOrEmpty(customer_alias) ? "" : "a " + customer_alias;
                 var clientID = ConfigurationManager.AppSettings["maximizerClientID"];
                 var clientSecret = ConfigurationManager.AppSettings["maximizerClientSecret"];
@@ -106,7 +106,8 @@ namespace OAuthHelper
                     Token token = new Token();
                     token.access_token = authorizationState.AccessToken;                    
                     token.refresh_token = authorizationState.RefreshToken;
-                    DateTime expiredTime = (DateTime)authorizationState.AccessTokenExpirationUtc;
+                    DateTime? expiredTime = authorizationState.AccessTokenExpirationUtc;
+                    token.expires_in = expiredTime.HasValue ? (long)(expiredTime.Value - DateTime.UtcNow).TotalSeconds : 0;
                     return token;
                 }
                 else

@@ -98,7 +98,8 @@ namespace AllaDor.Tests
             Controller(new OAuthController()).AuthorizeRedirect(new FormCollection { { "customer_alias", "excelquote" } });
             Uri authorize = new Uri(HttpContext.Current.Response.RedirectLocation);
             var query = HttpUtility.ParseQueryString(authorize.Query);
-            Assert.Equal(StandIns.Root + "/OAuth2//Authorize", authorize.GetLeftPart(UriPartial.Path));
+            Assert.Equal(StandIns.Root + "/OAuth2/excelquote/Authorize", authorize.GetLeftPart(UriPartial.Path));
+            Assert.Equal("a excelquote", query["login_hint"]);
             Assert.Equal("alladorclient", query["client_id"]);
             Assert.Equal(address, query["redirect_uri"]);
             Assert.Equal("code", query["response_type"]);
