@@ -13,8 +13,8 @@ namespace ExcelUtility
             // Impersonating the zero token reverts the thread to the process identity until Undo
             // runs, so the workbook work happens under that identity.
             using (WindowsImpersonationContext wic = WindowsIdentity.Impersonate(IntPtr.Zero))
+            using (XLWorkbook wb = new XLWorkbook(stream))
             {
-                XLWorkbook wb = new XLWorkbook(stream);
                 foreach (string i in updateDictionary.Keys)
                 {
                     IXLWorksheet curr = wb.Worksheet(i);
