@@ -9,7 +9,7 @@ mkdir -p "$run"
 dotnet build AllaDor.slnx
 trap 'kill $(jobs -p) 2>/dev/null; nginx -c "$run/nginx.conf" -s stop 2>/dev/null || true' EXIT
 mono stubs/StandIn/bin/Debug/net48/StandIn.exe http://127.0.0.1:5080/ &
-fastcgi-mono-server4 /applications=/:"$root/003_AllaDor/src" /socket=tcp:127.0.0.1:9000 &
+fastcgi-mono-server4 /applications=/:"$root/AllaDor/src" /socket=tcp:127.0.0.1:9000 &
 cat > "$run/nginx.conf" <<CONF
 daemon off;
 pid $run/nginx.pid;
@@ -25,7 +25,7 @@ http {
   client_max_body_size 20m;
   server {
     listen 127.0.0.1:8080;
-    root $root/003_AllaDor/src;
+    root $root/AllaDor/src;
     location / {
       fastcgi_pass 127.0.0.1:9000;
       include /etc/nginx/fastcgi_params;
