@@ -16,8 +16,8 @@ namespace ObviLix
         {
         }
 
-        public PrideRoSchema(string _endpointaddress, string uname, string pwd)
-            : base(_endpointaddress, uname, pwd)
+        public PrideRoSchema(string database, string uname, string pwd)
+            : base(database, uname, pwd)
         {
         }
 

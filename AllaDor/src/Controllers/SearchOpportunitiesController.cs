@@ -249,7 +249,7 @@ namespace AllaDor.Controllers
                 fields.Add("ForecastRevenue", 1);
                 fields.Add("CloseDate", 1);
 
-                var abEntryCriteria = new JObject();
+                var opportunityCriteria = new JObject();
 
                 JArray searchQueryArray = new JArray();
 
@@ -261,14 +261,14 @@ namespace AllaDor.Controllers
 
                     // Each key becomes an {"$EQ": {"Key": key}} clause; all of them are ORed
                     // together below.
-                    searchQueryArray.Add(new JObject((object)new JProperty("$EQ", (object)keyObject)));
+                    searchQueryArray.Add(new JObject(new JProperty("$EQ", keyObject)));
                 }
 
-                abEntryCriteria.Add("SearchQuery", (JToken)new JObject((object)new JProperty("$OR", (object)searchQueryArray)));
+                opportunityCriteria.Add("SearchQuery", new JObject(new JProperty("$OR", searchQueryArray)));
 
-                JObject opportunityJson = new JObject((object)new JProperty("Opportunity", (object)new JObject(new object[]{
-                        new JProperty("Criteria", (object)abEntryCriteria),
-                        new JProperty("Scope", (object)new JObject((object)new JProperty("Fields", (object)fields)))})));
+                JObject opportunityJson = new JObject(new JProperty("Opportunity", new JObject(
+                        new JProperty("Criteria", opportunityCriteria),
+                        new JProperty("Scope", new JObject(new JProperty("Fields", fields))))));
 
 
                 JObject response = prideRoClient.CRUD(opportunityJson, "Opportunity", "Read");

@@ -35,14 +35,14 @@ namespace AllaDor.Controllers
             {
                 name = RemoveExt(name);
 
-                JObject abentryCriteria = new JObject((object)new JProperty("Document",
-                    (object)new JObject((object)new JProperty("Data",
-                        (object)new JObject(
+                JObject documentRequest = new JObject(new JProperty("Document",
+                    new JObject(new JProperty("Data",
+                        new JObject(
                             new JProperty("Key", (object)null),
-                            new JProperty("ParentKey", (object)parentKey),
-                            new JProperty("Name", (object)name))))));
+                            new JProperty("ParentKey", parentKey),
+                            new JProperty("Name", name))))));
 
-                JObject response = prideRoClient.CRUD(abentryCriteria, "Document", "Create");
+                JObject response = prideRoClient.CRUD(documentRequest, "Document", "Create");
 
                 return response;
             }
@@ -59,13 +59,13 @@ namespace AllaDor.Controllers
             {
                 name = RemoveExt(name);
 
-                JObject abentryCriteria = new JObject((object)new JProperty("Document",
-                    (object)new JObject((object)new JProperty("Data",
-                        (object)new JObject(
-                            new JProperty("Key", (object)key),
-                            new JProperty("Name", (object)name))))));
+                JObject documentRequest = new JObject(new JProperty("Document",
+                    new JObject(new JProperty("Data",
+                        new JObject(
+                            new JProperty("Key", key),
+                            new JProperty("Name", name))))));
 
-                JObject response = prideRoClient.CRUD(abentryCriteria, "Document", "Update");
+                JObject response = prideRoClient.CRUD(documentRequest, "Document", "Update");
 
                 return response;
             }
